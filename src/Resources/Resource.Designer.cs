@@ -226,6 +226,10 @@ namespace GARLAVIO
 			
 			public const int button1 = 2131034178;
 			
+			public const int btn_elimina = 2131034182;
+			
+			public const int btn_modifica = 2131034183;
+			
 			public const int cmdInfoElimina = 2131034123;
 			
 			public const int cmdInfoSalva = 2131034124;
@@ -250,6 +254,12 @@ namespace GARLAVIO
 			
 			public const int imageView1 = 2131034130;
 			
+			public const int inf_descrizione = 2131034184;
+			
+			public const int inf_note = 2131034185;
+			
+			public const int inf_titolo = 2131034186;
+			
 			public const int linearLayout1 = 2131034144;
 			
 			public const int linearLayout2 = 2131034145;
@@ -271,6 +281,8 @@ namespace GARLAVIO
 			public const int normal = 2131034113;
 			
 			public const int relativeLayout1 = 2131034143;
+			
+			public const int ricerca = 2131034187;
 			
 			public const int satellite = 2131034114;
 			
