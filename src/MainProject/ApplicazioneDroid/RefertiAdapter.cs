@@ -8,7 +8,7 @@ using Android.Runtime;
 
 namespace GARLAVIO
 {
-	class RefertiAdapter : BaseAdapter<zfilesalvati> 
+	class RefertiAdapter : BaseAdapter<zfilesalvati>, ISectionIndexer
 	{
 		private Dictionary<string, int> alphaIndex;
 		private string[] sections;
