@@ -208,7 +208,6 @@ namespace Android.Content
 
 	public class DialogClickEventArgs : EventArgs
 	{
-		public int Which { get; internal set; }
 	}
 }
 

@@ -29,7 +29,7 @@ namespace Android.Gms.Maps
 		public const int MapTypeNormal = 1;
 
 		internal CameraPosition Camera;
-		internal List<Marker> Marker = new List<Marker> ();
+		internal List<Marker> Marcatori = new List<Marker> ();
 
 		public int MapType { get; set; }
 		public event EventHandler<MarkerClickEventArgs> MarkerClick;
@@ -41,8 +41,8 @@ namespace Android.Gms.Maps
 
 		public Marker AddMarker (MarkerOptions options)
 		{
-			var marker = new Marker { Id = "m" + Marker.Count, Title = options.Titolo, Position = options.Posizione };
-			Marker.Add (marker);
+			var marker = new Marker { Id = "m" + Marcatori.Count, Title = options.Titolo, Position = options.Posizione };
+			Marcatori.Add (marker);
 			return marker;
 		}
 
@@ -63,8 +63,8 @@ namespace Android.Gms.Maps.Model
 {
 	public class LatLng : Java.Lang.Object
 	{
-		public double Latitude;
-		public double Longitude;
+		internal double Latitude;
+		internal double Longitude;
 
 		public LatLng (double latitude, double longitude)
 		{
@@ -75,8 +75,8 @@ namespace Android.Gms.Maps.Model
 
 	public class CameraPosition : Java.Lang.Object
 	{
-		public LatLng Target;
-		public float Zoom;
+		internal LatLng Target;
+		internal float Zoom;
 
 		public static Builder InvokeBuilder ()
 		{
@@ -118,7 +118,7 @@ namespace Android.Gms.Maps.Model
 	public class Marker : Java.Lang.Object
 	{
 		public string Id { get; internal set; }
-		public string Title { get; internal set; }
-		public LatLng Position { get; internal set; }
+		internal string Title;
+		internal LatLng Position;
 	}
 }

@@ -41,8 +41,7 @@ namespace Android.Locations
 {
 	public enum Accuracy
 	{
-		Fine = 1,
-		Coarse = 2
+		Fine = 1
 	}
 
 	public class Criteria : Java.Lang.Object

@@ -52,8 +52,7 @@ namespace Android.Views
 
 	public enum KeyEventActions
 	{
-		Down = 0,
-		Up = 1
+		Down = 0
 	}
 
 	public enum Keycode
@@ -197,19 +196,14 @@ namespace Android.Widget
 		public class ItemClickEventArgs : EventArgs
 		{
 			public int Position { get; internal set; }
-			public long Id { get; internal set; }
 		}
 
 		public class AdapterContextMenuInfo : Java.Lang.Object, IContextMenuContextMenuInfo
 		{
-			public int Position { get; private set; }
 			public long Id { get; private set; }
-			public View TargetView { get; private set; }
 
 			public AdapterContextMenuInfo (View targetView, int position, long id)
 			{
-				TargetView = targetView;
-				Position = position;
 				Id = id;
 			}
 		}
@@ -223,7 +217,7 @@ namespace Android.Widget
 
 		internal void ToccaRiga (int posizione)
 		{
-			ItemClick?.Invoke (this, new ItemClickEventArgs { Position = posizione, Id = Adapter.GetItemId (posizione) });
+			ItemClick?.Invoke (this, new ItemClickEventArgs { Position = posizione });
 		}
 
 		public void DeferNotifyDataSetChanged ()
@@ -233,8 +227,7 @@ namespace Android.Widget
 
 	public enum ToastLength
 	{
-		Short = 0,
-		Long = 1
+		Short = 0
 	}
 
 	public class Toast : Java.Lang.Object

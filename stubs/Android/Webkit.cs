@@ -41,7 +41,7 @@ namespace Android.Webkit
 		private EventHandler<DownloadEventArgs> download;
 
 		public WebSettings Settings { get; } = new WebSettings ();
-		public string Url { get; private set; }
+		internal string Url;
 
 		public void SetWebViewClient (WebViewClient client) { Client = client; }
 		public void SetDownloadListener (IDownloadListener listener) { Ascoltatore = listener; }

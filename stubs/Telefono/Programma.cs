@@ -87,11 +87,11 @@ namespace Telefono
 				if (i < 0)
 					throw new Exception ("no button " + resto);
 				Device.Dialogo = null;
-				dialogo.Pulsanti[i].Value?.Invoke (dialogo, new DialogClickEventArgs { Which = -1 - i });
+				dialogo.Pulsanti[i].Value?.Invoke (dialogo, new DialogClickEventArgs ());
 				break;
 			case "marker":
 				var mappa = attivita.FragmentManager.Frammenti.OfType<MapFragment> ().First ().Map;
-				mappa.Tocca (mappa.Marker[int.Parse (a[0])]);
+				mappa.Tocca (mappa.Marcatori[int.Parse (a[0])]);
 				break;
 			case "link":
 				var pagina = Web (attivita.Contenuto);
@@ -153,8 +153,8 @@ namespace Telefono
 			foreach (var mappa in attivita.FragmentManager.Frammenti.OfType<MapFragment> ().Select (f => f.Map)) {
 				var camera = mappa.Camera;
 				Console.WriteLine (string.Format (Inv, "map: type {0}, centre {1}, {2}, zoom {3}", mappa.MapType, camera?.Target.Latitude, camera?.Target.Longitude, camera?.Zoom));
-				for (int i = 0; i < mappa.Marker.Count; i++)
-					Console.WriteLine (string.Format (Inv, "  marker {0}: {1} ({2}, {3})", i, mappa.Marker[i].Title, mappa.Marker[i].Position.Latitude, mappa.Marker[i].Position.Longitude));
+				for (int i = 0; i < mappa.Marcatori.Count; i++)
+					Console.WriteLine (string.Format (Inv, "  marker {0}: {1} ({2}, {3})", i, mappa.Marcatori[i].Title, mappa.Marcatori[i].Position.Latitude, mappa.Marcatori[i].Position.Longitude));
 			}
 			if (Device.Dialogo != null) {
 				Console.WriteLine ("dialog: " + Device.Dialogo.Titolo);
