@@ -94,7 +94,7 @@ namespace Android
 			string nomeId = ((string) elemento.Attribute (android + "id") ?? "").Replace ("@+id/", "");
 			int valoreId = nomeId == "" ? 0 : (int) id.GetField (nomeId).GetValue (null);
 			if (elemento.Name.LocalName == "fragment") {
-				string classe = ((string) elemento.Attribute ("class") ?? (string) elemento.Attribute (android + "name")).Split ('.').Last ();
+				string classe = ((string) elemento.Attribute ("class")).Split ('.').Last ();
 				var frammento = (Fragment) Activator.CreateInstance (typeof (Device).Assembly.GetTypes ().First (t => t.Name == classe));
 				frammento.Id = valoreId;
 				attivita.FragmentManager.Frammenti.Add (frammento);
