@@ -233,7 +233,7 @@ namespace GARLAVIO
 		void loadFile(string filename, string extension, byte[] data)
 		{
 			//check folder
-			string tmpDirectory = System.IO.Path.Combine(Android.OS.Environment.ExternalStorageDirectory.Path, "GARLAVIO_TempFolder");
+			string tmpDirectory = System.IO.Path.Combine(CacheDir.Path, "GARLAVIO_TempFolder");
 			if (!Directory.Exists(tmpDirectory))
 			{
 				Directory.CreateDirectory(tmpDirectory);
@@ -265,11 +265,12 @@ namespace GARLAVIO
 			}
 
 			//set uri target
-			Android.Net.Uri uri = Android.Net.Uri.FromFile(new Java.IO.File(targetPath));
+			Android.Net.Uri uri = Android.Support.V4.Content.FileProvider.GetUriForFile(this, "com.garlavio.app.fileprovider", new Java.IO.File(targetPath));
 
 			//launch file handler
 			Intent intent = new Intent(Intent.ActionView);
 			intent.SetDataAndType(uri, "application/pdf");
+			intent.AddFlags(ActivityFlags.GrantReadUriPermission);
 
 
 			try

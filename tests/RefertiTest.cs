@@ -34,10 +34,11 @@ namespace GARLAVIO.Tests
 			using (var telefono = ConTreReferti ()) {
 				var schermi = telefono.Usa ("tap imageButton1", "item listView1 1", "noapps", "hold listView1 2", "menu Visualizza");
 				Assert.Contains ("toast: Glicemia", schermi[2]);
-				Assert.Matches ("intent: android.intent.action.VIEW file://.*/GARLAVIO_TempFolder/[0-9]+\\.pdf \\(application/pdf\\)", schermi[2]);
+				Assert.Matches ("intent: android.intent.action.VIEW content://com.garlavio.app.fileprovider/[0-9]+\\.pdf \\(application/pdf\\)", schermi[2]);
 				Assert.Contains ("dialog: GARLAVIO\n  Non è stata trovata un'applicazione", schermi[5]);
 				Assert.DoesNotContain ("intent:", schermi[5]);
-				string pdf = Directory.GetFiles (Path.Combine (telefono.Sdcard, "GARLAVIO_TempFolder")).Single ();
+				Assert.False (Directory.Exists (Path.Combine (telefono.Sdcard, "GARLAVIO_TempFolder")));
+				string pdf = Directory.GetFiles (Path.Combine (telefono.Home, "cache", "GARLAVIO_TempFolder")).Single ();
 				Assert.Equal (Telefono.Referto (3, "Urine").contenuto, File.ReadAllBytes (pdf));
 			}
 		}

@@ -1,5 +1,6 @@
-// Stand-in of Xamarin's Android.App and Android.Content (shared/android-standin.md): activities live on the
-// phone's stack in Device, dialogs and toasts are shown on its screen, intents for other apps are shown as sent.
+// Stand-in of Xamarin's Android.App, Android.Content and the support library's FileProvider (shared/android-standin.md):
+// activities live on the phone's stack in Device, dialogs and toasts are shown on its screen, intents for other apps
+// are shown as sent.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -153,6 +154,15 @@ namespace Android.Content
 			Device.Avvia (intent);
 		}
 
+		// The app's private cache: a folder in its private folder (HOME under Mono).
+		public Java.IO.File CacheDir {
+			get {
+				string cartella = Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal), "cache");
+				Directory.CreateDirectory (cartella);
+				return new Java.IO.File (cartella);
+			}
+		}
+
 		public Java.Lang.Object GetSystemService (string name)
 		{
 			return name == LocationService ? new Android.Locations.LocationManager () : null;
@@ -165,7 +175,8 @@ namespace Android.Content
 		NewTask = 1,
 		ReorderToFront = 2,
 		ResetTaskIfNeeded = 4,
-		PreviousIsTop = 8
+		PreviousIsTop = 8,
+		GrantReadUriPermission = 16
 	}
 
 	public class Intent : Java.Lang.Object
@@ -208,6 +219,18 @@ namespace Android.Content
 
 	public class DialogClickEventArgs : EventArgs
 	{
+	}
+}
+
+namespace Android.Support.V4.Content
+{
+	// The support library's FileProvider: a file of the app's is handed to another app as content://AUTHORITY/NAME.
+	public class FileProvider : Java.Lang.Object
+	{
+		public static Android.Net.Uri GetUriForFile (Context context, string authority, Java.IO.File file)
+		{
+			return Android.Net.Uri.Parse ("content://" + authority + "/" + Path.GetFileName (file.Path));
+		}
 	}
 }
 

@@ -160,7 +160,7 @@ namespace GARLAVIO
 					InitializeLocationManager();
 					var criteria = new Criteria { Accuracy = Accuracy.Fine };
 					var availableProviders = _locationManager.GetProviders(criteria, true);
-					if (availableProviders.Any())
+					if (availableProviders.Any() && _locationManager.GetLastKnownLocation(availableProviders.First()) != null)
 					{
 						_locationProvider = availableProviders.First();
 

@@ -117,6 +117,7 @@ namespace GARLAVIO
 					// Attendo un momento per la chiusura da parte di dell'APP del GARLAVIO
 					System.Threading.Thread.Sleep(250);
 
+					int tentativi = 0;
 					while (pronto == true)
 					{
 						try
@@ -127,13 +128,16 @@ namespace GARLAVIO
 						}
 						catch
 						{
+							// Riprovo per qualche secondo, poi lascio il file
+							System.Threading.Thread.Sleep(250);
+							pronto = ++tentativi < 20;
 						}
 					}
 
 					//provo a cancellare anche i FILE della cartella temporanea
 					try
 					{
-						string documentsFolder2 = Android.OS.Environment.ExternalStorageDirectory.Path;
+						string documentsFolder2 = CacheDir.Path;
 						string pathtf = System.IO.Path.Combine(documentsFolder2, "GARLAVIO_TempFolder");
 						if (!System.IO.Directory.Exists(pathtf))
 						{
