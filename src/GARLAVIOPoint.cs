@@ -40,7 +40,7 @@ namespace GARLAVIO
 			builder.Target(posGARLAVIO);
 			builder.Zoom(9);
 			CameraPosition cameraPosition = builder.Build();
-			CameraUpdate marker = CameraUpdateFactory.NewCameraPosition(cameraPosition);
+			CameraUpdate cameraUpdate = CameraUpdateFactory.NewCameraPosition(cameraPosition);
 
 			// Get a reference to the map fragment from the xml, then wish us luck.
 			MapFragment mapFrag = (MapFragment) FragmentManager.FindFragmentById (Resource.Id.map);
@@ -48,7 +48,7 @@ namespace GARLAVIO
 			if (map != null) 
 			{
 				map.MapType = GoogleMap.MapTypeNormal;
-				map.MoveCamera(marker);
+				map.MoveCamera(cameraUpdate);
 
 				// Open the Json file from assets folder  
 				var fileStream = Assets.Open("Sedi.json");
@@ -63,8 +63,8 @@ namespace GARLAVIO
 				JContainer data = JObject.Parse(jsonData);
 
 				// Get the values from JSON (with JArray type for received values)  
-				JArray mytest = (JArray)data.First.First;
-				foreach (var item in mytest)  
+				JArray sedi = (JArray)data.First.First;
+				foreach (var item in sedi)  
 				{ 
 					Sede ss = new Sede();
 					ss.sede = (string)item["sede"];

@@ -30,12 +30,12 @@ namespace GARLAVIO
 
 			CaricaReferto (idselezionato);
 
-			btnSave.Click += HandleClick;
-			btnDelete.Click += HandleClick1;
+			btnSave.Click += HandleSalva;
+			btnDelete.Click += HandleElimina;
 
 		}
 
-		void HandleClick1 (object sender, EventArgs e)
+		void HandleElimina (object sender, EventArgs e)
 		{
 			EliminaElementoSelezionato ();
 		}
@@ -75,7 +75,7 @@ namespace GARLAVIO
 		}
 
 
-		private void HandleClick (object sender, EventArgs e)
+		private void HandleSalva (object sender, EventArgs e)
 		{
 			EditText ztitolo = FindViewById<EditText> (Resource.Id.inf_titolo);
 			EditText zdescrizione = FindViewById<EditText> (Resource.Id.inf_descrizione);

@@ -52,7 +52,7 @@ namespace GARLAVIO
 			string webdb = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "garlavio.sqlite");
 			if (!File.Exists(webdb))
 			{
-				Stream writeStream = Assets.Open("garlavio.sqlite");
+				Stream assetStream = Assets.Open("garlavio.sqlite");
 				string writePath = webdb;
 				Stream output = new FileStream(writePath, FileMode.OpenOrCreate);
 
@@ -60,13 +60,13 @@ namespace GARLAVIO
 				int length = buffer.Length;
 				int bytesRead = 0;
 
-				while ((bytesRead = writeStream.Read(buffer, 0, length)) > 0)
+				while ((bytesRead = assetStream.Read(buffer, 0, length)) > 0)
 				{
 					output.Write(buffer, 0, bytesRead);
 				}
 				output.Flush();
 				output.Close();
-				writeStream.Close();
+				assetStream.Close();
 			}
 
 			SqliteConnection cnn = new SqliteConnection("Data Source=" + webdb);
@@ -101,10 +101,10 @@ namespace GARLAVIO
 					items.Add(row["ZTITOLO"].ToString());
 				}  
 
-				var adapter2= new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, items);
+				var esamiAdapter= new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, items);
 				var listView= FindViewById<ListView>(Resource.Id.listView1);
 				listView.DeferNotifyDataSetChanged ();
-				listView.Adapter= adapter2;
+				listView.Adapter= esamiAdapter;
 				listView.FastScrollEnabled = true;
 				listView.ItemClick-= OnListItemClick;
 				listView.ItemClick+= OnListItemClick;

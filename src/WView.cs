@@ -88,11 +88,11 @@ namespace GARLAVIO
 
 		private void HandleElapsed (object sender, System.Timers.ElapsedEventArgs e)
 		{
-			TimeSpan seconds = DateTime.Now.Subtract(timestart);
-			if (seconds.TotalMinutes < 5)
+			TimeSpan trascorso = DateTime.Now.Subtract(timestart);
+			if (trascorso.TotalMinutes < 5)
 			{
-				string nomeCDIfile = Android.OS.Environment.ExternalStorageDirectory + "/" + Android.OS.Environment.DirectoryDownloads + "/" + nomefile;
-				if (System.IO.File.Exists(nomeCDIfile))
+				string percorsoFileScaricato = Android.OS.Environment.ExternalStorageDirectory + "/" + Android.OS.Environment.DirectoryDownloads + "/" + nomefile;
+				if (System.IO.File.Exists(percorsoFileScaricato))
 				{
 					timer.Stop ();
 					timer.Enabled = false;
@@ -103,13 +103,13 @@ namespace GARLAVIO
 					var db = new SQLiteConnection(pathdb, false);
 					db.CreateTable<zfilesalvati>();
 
-					zfilesalvati ZZ = new zfilesalvati();
-					ZZ.z_pk = TotaleRighe() + 1;
-					ZZ.contenuto = System.IO.File.ReadAllBytes(nomeCDIfile);
-					ZZ.zdata = DateTime.Now;
-					ZZ.ztitolo = nomefile;
-					ZZ.znome = nomefile;
-					db.Insert(ZZ);
+					zfilesalvati referto = new zfilesalvati();
+					referto.z_pk = TotaleRighe() + 1;
+					referto.contenuto = System.IO.File.ReadAllBytes(percorsoFileScaricato);
+					referto.zdata = DateTime.Now;
+					referto.ztitolo = nomefile;
+					referto.znome = nomefile;
+					db.Insert(referto);
 
 					// Elimino ed attendo eliminazione del file scrivendo in ASSOLUTO nel DB !!!
 					bool pronto = true;
@@ -123,7 +123,7 @@ namespace GARLAVIO
 						try
 						{
 							// Elimino file dopo tot secondi (ovviamente dopo aver scritto il DB)
-							System.IO.File.Delete(nomeCDIfile);
+							System.IO.File.Delete(percorsoFileScaricato);
 							pronto = false;
 						}
 						catch
