@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
 using Android.App;
 using Android.Content;
@@ -83,7 +82,7 @@ namespace GARLAVIO
 					MarkerOptions m = new MarkerOptions();
 					m.SetPosition(new LatLng(Convert.ToDouble(ss.latitudine, CultureInfo.InvariantCulture), Convert.ToDouble(ss.longitudine, CultureInfo.InvariantCulture)));
 					m.SetTitle(ss.sede);
-					m.InvokeIcon(BitmapDescriptorFactory.DefaultMarker(210f));
+					m.InvokeIcon(BitmapDescriptorFactory.DefaultMarker(BitmapDescriptorFactory.HueAzure));
 					ss.id = map.AddMarker(m).Id;
 
 					ListaSedi.Add(ss);

@@ -53,8 +53,7 @@ namespace GARLAVIO
 
 					SqliteConnection cnn = new SqliteConnection("Data Source=" + webdb);
 
-					SqliteCommand cmd;
-					cmd = new SqliteCommand("delete from ZFILESALVATI where \"Z_PK\"='" + idselezionato.ToString() + "'", cnn );
+					SqliteCommand cmd = new SqliteCommand("delete from ZFILESALVATI where \"Z_PK\"='" + idselezionato.ToString() + "'", cnn );
 					try
 					{
 						cnn.Open();
@@ -86,8 +85,7 @@ namespace GARLAVIO
 
 			SqliteConnection cnn = new SqliteConnection("Data Source=" + webdb);
 
-			SqliteCommand cmd;
-			cmd = new SqliteCommand("update ZFILESALVATI set \"ztitolo\"=@ztitolo, \"zdescrizione\"=@zdescrizione, \"znote\"=@znote where \"Z_PK\"='" + idselezionato.ToString() + "'", cnn );
+			SqliteCommand cmd = new SqliteCommand("update ZFILESALVATI set \"ztitolo\"=@ztitolo, \"zdescrizione\"=@zdescrizione, \"znote\"=@znote where \"Z_PK\"='" + idselezionato.ToString() + "'", cnn );
 			cmd.Parameters.AddWithValue("@ztitolo", ValoreP(ztitolo.Text));
 			cmd.Parameters.AddWithValue("@zdescrizione", ValoreP(zdescrizione.Text));
 			cmd.Parameters.AddWithValue("@znote", ValoreP(znote.Text));

@@ -53,14 +53,12 @@ namespace GARLAVIO
 			if (!File.Exists(webdb))
 			{
 				Stream assetStream = Assets.Open("garlavio.sqlite");
-				string writePath = webdb;
-				Stream output = new FileStream(writePath, FileMode.OpenOrCreate);
+				Stream output = new FileStream(webdb, FileMode.OpenOrCreate);
 
 				byte[] buffer = new byte[1024];
-				int length = buffer.Length;
 				int bytesRead = 0;
 
-				while ((bytesRead = assetStream.Read(buffer, 0, length)) > 0)
+				while ((bytesRead = assetStream.Read(buffer, 0, buffer.Length)) > 0)
 				{
 					output.Write(buffer, 0, bytesRead);
 				}

@@ -137,8 +137,7 @@ namespace GARLAVIO
 					//provo a cancellare anche i FILE della cartella temporanea
 					try
 					{
-						string documentsFolder2 = CacheDir.Path;
-						string pathtf = System.IO.Path.Combine(documentsFolder2, "GARLAVIO_TempFolder");
+						string pathtf = System.IO.Path.Combine(CacheDir.Path, "GARLAVIO_TempFolder");
 						if (!System.IO.Directory.Exists(pathtf))
 						{
 							System.IO.Directory.CreateDirectory(pathtf);
@@ -176,9 +175,8 @@ namespace GARLAVIO
 						// fondamentale!
 						Finish ();
 					}
-					catch (Exception rr)
+					catch
 					{
-						string s = rr.Message;
 					}
 
 

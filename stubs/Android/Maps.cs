@@ -99,6 +99,8 @@ namespace Android.Gms.Maps.Model
 
 	public static class BitmapDescriptorFactory
 	{
+		public const float HueAzure = 210f;
+
 		public static BitmapDescriptor DefaultMarker (float hue)
 		{
 			return new BitmapDescriptor ();
